@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.Purchasing;
+
+public class iapmaneger : MonoBehaviour
+{
+	public void OnPurchaseCompleted(Product product) {
+		if (product != null) {
+			switch (product.definition.id) {
+				case "coin500": {
+					int numberCoin = PlayerPrefs.GetInt("coinkey");
+					numberCoin += 500;
+					PlayerPrefs.SetInt("coinkey", numberCoin);
+					break;
+				}
+			}
+			var numberCoin2 = PlayerPrefs.GetInt("coinkey");
+			numberCoin2 = numberCoin2 +0;
+			PlayerPrefs.SetInt("coinkey", numberCoin2);
+		}
+	}
+}

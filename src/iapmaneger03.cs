@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.Purchasing;
+
+public class iapmaneger03 : MonoBehaviour
+{
+	public void OnPurchaseCompleted(Product product) {
+		if (product != null) {
+			switch (product.definition.id) {
+				case "coin5000": {
+					int numberCoin = PlayerPrefs.GetInt("coinkey");
+					numberCoin += 5000;
+					PlayerPrefs.SetInt("coinkey", numberCoin);
+					break;
+				}
+			}
+			var numberCoin2 = PlayerPrefs.GetInt("coinkey");
+			numberCoin2 = numberCoin2 +0;
+			PlayerPrefs.SetInt("coinkey", numberCoin2);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class panel : MonoBehaviour {
+	public GameObject objektshop;
+
+	public void klik () 
+	{
+		objektshop.SetActive(false);
+	}
+}
