@@ -13,9 +13,6 @@ public class iapmaneger03 : MonoBehaviour
 					break;
 				}
 			}
-			var numberCoin2 = PlayerPrefs.GetInt("coinkey");
-			numberCoin2 = numberCoin2 +0;
-			PlayerPrefs.SetInt("coinkey", numberCoin2);
 		}
 	}
 }
