@@ -21,7 +21,6 @@ public class ZmenaMaterialu : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        int emoskin = PlayerPrefs.GetInt("emoskin");
     }
 
     // Update is called once per frame
