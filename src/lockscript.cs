@@ -21,24 +21,24 @@ public class lockscript : MonoBehaviour {
 	public GameObject cloc9;
 	public int prachy;
 	void Start () {
-		int nothbool = PlayerPrefs.GetInt("emoun__lock1");
-		if(nothbool > 0){loc1.SetActive(true); cloc1.SetActive(false);}
-		int nothbool2 = PlayerPrefs.GetInt("emoun__lock2");
-		if(nothbool2 > 0){loc2.SetActive(true); cloc2.SetActive(false);}
-		int nothbool3 = PlayerPrefs.GetInt("emoun__lock3");
-		if(nothbool3 > 0){loc3.SetActive(true); cloc3.SetActive(false);}
-		int nothbool4 = PlayerPrefs.GetInt("emoun__lock4");
-		if(nothbool4 > 0){loc4.SetActive(true); cloc4.SetActive(false);}
-		int nothbool5 = PlayerPrefs.GetInt("emoun__lock5");
-		if(nothbool5 > 0){loc5.SetActive(true); cloc5.SetActive(false);}
-		int nothbool6 = PlayerPrefs.GetInt("emoun__lock6");
-		if(nothbool6 > 0){loc6.SetActive(true); cloc6.SetActive(false);}
-		int nothbool7 = PlayerPrefs.GetInt("emoun__lock7");
-		if(nothbool7 > 0){loc7.SetActive(true); cloc7.SetActive(false);}
-		int nothbool8 = PlayerPrefs.GetInt("emoun__lock8");
-		if(nothbool8 > 0){loc8.SetActive(true); cloc8.SetActive(false);}
-		int nothbool9 = PlayerPrefs.GetInt("emoun__lock9");
-		if(nothbool9 > 0){loc9.SetActive(true); cloc9.SetActive(false);}
+		int unlocked1 = PlayerPrefs.GetInt("emoun__lock1");
+		if(unlocked1 > 0){loc1.SetActive(true); cloc1.SetActive(false);}
+		int unlocked2 = PlayerPrefs.GetInt("emoun__lock2");
+		if(unlocked2 > 0){loc2.SetActive(true); cloc2.SetActive(false);}
+		int unlocked3 = PlayerPrefs.GetInt("emoun__lock3");
+		if(unlocked3 > 0){loc3.SetActive(true); cloc3.SetActive(false);}
+		int unlocked4 = PlayerPrefs.GetInt("emoun__lock4");
+		if(unlocked4 > 0){loc4.SetActive(true); cloc4.SetActive(false);}
+		int unlocked5 = PlayerPrefs.GetInt("emoun__lock5");
+		if(unlocked5 > 0){loc5.SetActive(true); cloc5.SetActive(false);}
+		int unlocked6 = PlayerPrefs.GetInt("emoun__lock6");
+		if(unlocked6 > 0){loc6.SetActive(true); cloc6.SetActive(false);}
+		int unlocked7 = PlayerPrefs.GetInt("emoun__lock7");
+		if(unlocked7 > 0){loc7.SetActive(true); cloc7.SetActive(false);}
+		int unlocked8 = PlayerPrefs.GetInt("emoun__lock8");
+		if(unlocked8 > 0){loc8.SetActive(true); cloc8.SetActive(false);}
+		int unlocked9 = PlayerPrefs.GetInt("emoun__lock9");
+		if(unlocked9 > 0){loc9.SetActive(true); cloc9.SetActive(false);}
 		
 	}
 
