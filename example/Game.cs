@@ -83,8 +83,6 @@ public class Game
         point.rychlost = body.velocity;
         point.player = body;
         var timer = respawn.AddComponent<respawnbotton>();
-        timer.button01 = respawn;
-        timer.button02 = giveup;
         timer.casovacintset = 5;
         countdown = timer.sliderbar = respawn.AddComponent<Slider>();
         clicks["respawn"] = point.klik;
